@@ -1,0 +1,47 @@
+using System.ComponentModel.Composition;
+using System.Diagnostics;
+using System.Web;
+using SyvaTec.Add.Client;
+using SyvaTec.Add.Schemas;
+using SyvaTec.Common;
+using IxreNex.WF.Entities;
+
+namespace IxreNex.WF.ExecuteProcess
+{
+    public class Demo : IxreNex.WF.Interfaces.IProcess
+    {
+        #region Propiedades
+
+        private System.Windows.Forms.WebBrowser _wbrowser;
+
+        public System.Windows.Forms.WebBrowser WBrowser
+        {
+            get { return this._wbrowser; }
+            set { this._wbrowser = value; }
+        }
+
+        #endregion
+
+        #region Metodos
+
+        /// <summary>
+        /// Metodo para ejecutar la accion
+        /// </summary>
+        /// <param name="guidCompany"></param>
+        /// <returns></returns>
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+            ProcessStartInfo startInfo = new ProcessStartInfo("Winword.exe");
+            startInfo.WindowStyle = ProcessWindowStyle.Normal;
+            Process.Start(startInfo);
+
+            ExecuteProcessResult result = new ExecuteProcessResult();
+            result.reloadPage = true;
+            result.typeDocuments = 1;
+
+            return result;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using SyvaTec.Bitacora;
+using IxreNex.WF.Entities;
+using IxreNex.WF.Interfaces;
+
+namespace IxreNex.WF.ExecuteProcess
+{
+    public class Exit : IProcess 
+    {
+        private WebBrowser _wbrowser;
+
+        public WebBrowser WBrowser
+        {
+            get { return _wbrowser; }
+            set { _wbrowser = value; }
+        }
+        
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+            ExecuteProcessResult result = new ExecuteProcessResult { reloadPage = 1 == 1, typeDocuments = -1 };
+            Application.Exit();
+            return result;
+        }
+    }
+}

@@ -1,0 +1,158 @@
+using System;
+using System.ComponentModel.Composition;
+using System.Dynamic;
+using System.Globalization;
+using System.Windows.Forms;
+using SATScrapper.UserInterface.SATWebServices;
+using SyvaTec.Bitacora;
+using IxreNex.WF.Entities;
+using IxreNex.WF.Interfaces;
+using IxreNex.SATWebServices.Events;
+using IxreNex.Schemas.SATWebService;
+
+namespace IxreNex.WF.ExecuteProcess
+{
+    public class OpenDownloaderRecibidosWS : IProcess
+    {
+        #region Propiedades
+
+        private WebBrowser _wbrowser;
+
+        public WebBrowser WBrowser
+        {
+            get { return this._wbrowser; }
+            set { this._wbrowser = value; }
+        }
+
+        #endregion
+
+        #region Metodos
+
+        /// <summary>
+        /// Metodo para ejecutar la accion
+        /// </summary>
+        /// <param name="guidCompany"></param>
+        /// <returns></returns>
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+            bool hasError = false;
+            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += (s, e) =>
+            {
+                MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                hasError = true;
+            };
+            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += (s, e) =>
+            {
+                MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                hasError = true;
+            };
+
+            string rfc = string.Empty;
+            try
+            {
+                ADD.ADDManager addManager = new IxreNex.ADD.ADDManager();
+                rfc = addManager.GetCompanyRFC(guidCompany);
+            }
+            catch (Exception ex)
+            {
+            }
+
+            ExecuteProcessResult speToReturn = new ExecuteProcessResult();
+
+            speToReturn.typeDocuments = 2;
+            speToReturn.reloadPage = true;
+
+            if (!string.IsNullOrEmpty(IxreNex.SATWebServices.Manager.Instance.RfcForDownloads))
+            {
+                rfc = IxreNex.SATWebServices.Manager.Instance.RfcForDownloads;
+            }
+
+            var fiel = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(rfc);
+
+
+            string rfco = string.Empty;
+            string fielCer = string.Empty;
+            string fielPri = string.Empty;
+            string filenameReq = string.Empty;
+            string tipoSol = string.Empty;
+            string arcSolici = string.Empty;
+            string resourceUri = string.Empty;
+            string password = string.Empty;
+
+            frmDatosFIEL frmDatosFIEL = new frmDatosFIEL(null);
+            if (fiel != null)
+            {
+                frmDatosFIEL.UpdateFielInfo(fiel);
+            }
+            var result = frmDatosFIEL.ShowDialog();
+            if (result == System.Windows.Forms.DialogResult.OK)
+            {
+                var myFIEL = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(frmDatosFIEL.txtRFC.Text);
+                rfco = frmDatosFIEL.txtRFC.Text;
+                fielCer = myFIEL.CertificateB64;
+                fielPri = myFIEL.KeyB64;
+                password = frmDatosFIEL.txtPassword.Text;
+                
+                IxreNex.SATWebServices.Manager.Instance.RfcForDownloads = rfco;
+
+                var frmIssued = new frmIssuedWSR(rfco);
+                frmIssued.lblTituloComprobantes.Text = frmIssued.lblTituloComprobantes.Text + " Recibidos";
+                var resultIssued = frmIssued.ShowDialog();
+
+                if (resultIssued == DialogResult.Cancel)
+                {
+                    return speToReturn;
+                }
+
+                filenameReq = frmIssued.txtDirectory.Text;
+                tipoSol = frmIssued.txtIssuer.Text;
+                arcSolici = frmIssued.cmbComplement.Text;
+                resourceUri = frmIssued.cmbStatus.Text;
+
+                IxreNex.SATWebServices.Entities.CFDIRequest.CFDIResponseParam result_ESolicitaDescargaRecibidos_C;
+                result_ESolicitaDescargaRecibidos_C = IxreNex.SATWebServices.Manager.Instance.SendRequest(new RequestServiceParameters()
+                {
+                    Rfc = rfco,
+                    StartDate = frmIssued.dtpFechaInicial.Value,
+                    EndDate = frmIssued.dtpFechaFinal.Value,
+                    TypeRequest = DownloadTypeRequest.Received_WS,
+                    PathCert = fielCer,
+                    PathKey = fielPri,
+                    Password = password
+                });
+
+                if (!hasError)
+                {
+                    string msg = "Se envio una solicitud de descarga" + result_ESolicitaDescargaRecibidos_C.OperationID;
+                    var row = new RequestRow()
+                    {
+                        Id = IxreNex.SATWebServices.Manager.Instance.GetNewId(),
+                        Rfc = rfco,
+                        DownloadGUID = result_ESolicitaDescargaRecibidos_C.OperationID,
+                        Fecha = DateTime.Now.ToShortDateString(),
+                        Hora = DateTime.Now.ToShortTimeString(),
+                        FechaInicial = frmIssued.dtpFechaInicial.Value.ToString("d", CultureInfo.CurrentCulture),
+                        FechaFinal = frmIssued.dtpFechaFinal.Value.ToString("d", CultureInfo.CurrentCulture),
+                        Estado = "Pendiente",
+                        TipoDocumento = "Recibido",
+                        Error = "",
+                        RfcReceptor = tipoSol,
+                        EstadoComprobante = resourceUri,
+                        TipoComprobante = arcSolici,
+                        Directorio = filenameReq
+                    };
+
+                    IxreNex.SATWebServices.Manager.Instance.AddNewRequestByDynamic(row);
+
+                    MessageBox.Show(msg, "Mensaje", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                }
+
+            }
+
+            return speToReturn;
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,51 @@
+using System.ComponentModel.Composition;
+using System.DirectoryServices;
+using System.Dynamic;
+using System.Web;
+using System.Xml.XPath;
+using SyvaTec.Add.Client;
+using SyvaTec.Common;
+using SyvaTec.Common.Interfaces;
+using SyvaTec.Common.Services;
+using IxreNex.WF.Entities;
+using IxreNex.WF.Interfaces;
+
+namespace IxreNex.WF.ExecuteProcess
+{
+    public class OpenRecibFiles : AOpenFiles, IProcess
+    {
+        #region Const
+
+        private const string fileNameSelectedPath = @"\DocumentosManualRecibidos.xml";
+        private const string initialPath = "C:\\";
+
+        #endregion
+
+        #region Propiedades
+
+        private System.Windows.Forms.WebBrowser _wbrowser;
+
+        public System.Windows.Forms.WebBrowser WBrowser
+        {
+            get { return this._wbrowser; }
+            set { this._wbrowser = value; }
+        }
+
+        #endregion
+
+        #region Metodos
+
+        /// <summary>
+        /// Metodo para ejecutar la accion
+        /// </summary>
+        /// <param name="guidCompany"></param>
+        /// <returns></returns>
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+            ExecuteProcessResult returnResult = OpenSelectedFiles(initialPath,fileNameSelectedPath,4);
+            return returnResult;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * Download-method action with no behaviour of its own; all of it comes from
+ * ManageDownloadProviderService.
+ */
+namespace IxreNex.WF.ExecuteProcess
+{
+    using IxreNex.WF.Entities;
+
+    public class PortalSAT : ManageDownloadProviderService
+    {
+        public PortalSAT(string value) : base(value) { }
+    }
+}

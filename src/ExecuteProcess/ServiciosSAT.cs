@@ -1,0 +1,12 @@
+/*
+ * Download-method action that adds nothing to ManageDownloadProviderService and inherits all of
+ * its behaviour.
+ */
+namespace IxreNex.WF.ExecuteProcess
+{
+    using IxreNex.WF.Entities;
+
+    public class ServiciosSAT : ManageDownloadProviderService {
+        public ServiciosSAT(string value) : base(value) { }
+    }
+}

@@ -13,7 +13,7 @@ namespace IxreNex.WF.ExecuteProcess
     using System.Linq;
     using System.Reflection;
     using System.Windows.Forms;
-    using XMLEnLinea.Bitacora;
+    using SyvaTec.Bitacora;
     using IxreNex.ADD;
     using IxreNex.ADD.Utilities;
     using IxreNex.WF.Entities;

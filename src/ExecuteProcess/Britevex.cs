@@ -5,7 +5,7 @@ namespace IxreNex.WF.ExecuteProcess
 {
     using System.Diagnostics;
     using System.Windows.Forms;
-    using XMLEnLinea.Bitacora;
+    using SyvaTec.Bitacora;
     using IxreNex.WF.Entities;
     using IxreNex.WF.Interfaces;
 

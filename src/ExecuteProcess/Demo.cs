@@ -1,9 +1,6 @@
 using System.ComponentModel.Composition;
 using System.Diagnostics;
 using System.Web;
-using SyvaTec.Add.Client;
-using SyvaTec.Add.Schemas;
-using SyvaTec.Common;
 using IxreNex.WF.Entities;
 
 namespace IxreNex.WF.ExecuteProcess

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using SATScrapper.Common;
 using SATScrapper.UserInterface;
 using SyvaTec.Bitacora;
 using IxreNex.ADD;

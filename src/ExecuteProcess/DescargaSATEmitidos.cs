@@ -9,7 +9,7 @@ namespace IxreNex.WF.ExecuteProcess
     using System;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using XMLEnLinea.Bitacora;
+    using SyvaTec.Bitacora;
     using IxreNex.ADD;
     using IxreNex.WF.Entities;
     using IxreNex.WF.Interfaces;

@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using SATScrapper.UserInterface.SATWebServices;
 using SyvaTec.Bitacora;
-using SyvaTec.Common;
-using SyvaTec.Common.Schemas;
 using IxreNex.WF.Entities;
 using IxreNex.WF.ExecuteProcess.SATWebService;
 using IxreNex.WF.Interfaces;
 using IxreNex.Schemas.SATWebService;
-using SyvaTec.Utils.Extensions;
-using IxreNex.Logger;
 
 namespace IxreNex.WF.ExecuteProcess
 {

@@ -7,7 +7,7 @@ namespace IxreNex.WF.ExecuteProcess
 {
     using SATScrapper.UserInterface;
     using System;
-    using XMLEnLinea.Bitacora;
+    using SyvaTec.Bitacora;
     using IxreNex.ADD;
     using IxreNex.Schemas.Configuration;
     using IxreNex.SATWebServices;

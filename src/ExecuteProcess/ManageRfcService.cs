@@ -1,11 +1,8 @@
 using SATScrapper.UserInterface.SATWebServices;
 using SyvaTec.Bitacora;
-using SyvaTec.Common;
-using SyvaTec.Common.Schemas;
 using IxreNex.WF.Entities;
 using IxreNex.WF.ExecuteProcess.SATWebService;
 using IxreNex.WF.Interfaces;
-using SyvaTec.Utils.Extensions;
 
 namespace IxreNex.WF.ExecuteProcess
 {

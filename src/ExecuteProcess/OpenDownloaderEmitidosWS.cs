@@ -49,7 +49,7 @@ namespace IxreNex.WF.ExecuteProcess
         {
             bool hasError = false;
 
-            _documentType = DocumentType == 0 ? "Emitido" : "Recibido";
+            _documentType = DocumentType == 1 ? "Emitido" : "Recibido";
 
             IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += (s, e) =>
             {

@@ -3,10 +3,6 @@ using System.DirectoryServices;
 using System.Dynamic;
 using System.Web;
 using System.Xml.XPath;
-using SyvaTec.Add.Client;
-using SyvaTec.Common;
-using SyvaTec.Common.Interfaces;
-using SyvaTec.Common.Services;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;
 

@@ -25,6 +25,12 @@ namespace IxreNex.WF.Forms
             webBrowser1.Navigate(URL);
         }
 
+        private void webBrowser1_Navigated(object sender, WebBrowserNavigatedEventArgs e)
+        {
+            // Once the page is there, links in it do not take the dialog elsewhere.
+            webBrowser1.AllowNavigation = false;
+        }
+
 
         protected override void Dispose(bool disposing)
         {

@@ -1,9 +1,5 @@
 using System.Windows.Forms;
-using SATScrapper.Common;
 using FluentSharp.CoreLib;
-using SyvaTec.Add.Client.Contracts;
-using SyvaTec.Add.Schemas;
-using SyvaTec.Utils;
 using IxreNex.ADD;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;

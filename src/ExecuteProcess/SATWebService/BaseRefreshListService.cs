@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using FluentSharp.CoreLib;
+using IxreNex.Schemas.Configuration;
 using IxreNex.Schemas.SATWebService;
 using IxreNex.SATWebServices;
 

@@ -93,7 +93,9 @@ namespace Mono.WebKit
         public void Go(string url, LoadFlags flags) => throw Dom.Unused();
         public void Home() => throw Dom.Unused();
         public void Reload() => throw Dom.Unused();
-        public void Reload(ReloadOption option) => throw Dom.Unused();
+        // Mono's WebBrowser refreshes when the control is enabled or disabled, as a modal dialog does,
+        // to redraw it; this engine draws nothing.
+        public void Reload(ReloadOption option) { }
         public void Stop() => throw Dom.Unused();
         public bool CanGoBack => throw Dom.Unused();
         public bool CanGoForward => throw Dom.Unused();

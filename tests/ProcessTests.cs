@@ -78,7 +78,7 @@ namespace IxreNex.WF.Tests
         public void OpenFiles_WritesTheDocumentsOfTheChosenFilesAndReloads(string process, string documents, int type)
         {
             var cfdi33 = Path.Combine(Sat.Samples, "4D2369CC-24C7-428E-B3B7-213E3F5E9F06.xml");
-            var cfdi40 = Path.Combine(Sat.Samples, "23086C17-E7E4-4C0A-80DF-BF7F586CBC0B.xml");
+            var cfdi40 = Path.Combine(Sat.Samples, "59178FD6-738A-4F37-825D-9FBC01ED89A3.xml");
             Uri page = null;
 
             var messages = Ui.Run(() =>
@@ -93,8 +93,9 @@ namespace IxreNex.WF.Tests
             var written = Sat.Documents(documents);
             Assert.Equal(2, written.Split(new[] { "<Document>" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("<UUID>4D2369CC-24C7-428E-B3B7-213E3F5E9F06</UUID>", written);
-            Assert.Contains("<UUID>23086C17-E7E4-4C0A-80DF-BF7F586CBC0B</UUID>", written);
-            Assert.Contains("<IssuerRFC>AAA010101AAA</IssuerRFC>", written);
+            Assert.Contains("<UUID>59178FD6-738A-4F37-825D-9FBC01ED89A3</UUID>", written);
+            Assert.Contains("<Total>2900.00</Total>", written);
+            Assert.Contains("<Total>557.38</Total>", written);
             Assert.Contains("<ReceiverRFC>BBB020202BBB</ReceiverRFC>", written);
         }
 

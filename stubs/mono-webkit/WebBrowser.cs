@@ -74,7 +74,12 @@ namespace Mono.WebKit
 
         private void Show(string uri, string html)
         {
-            var loaded = new Document(uri, html);
+            Raise(new Document(uri, html));
+        }
+
+        private void Raise(Document loaded)
+        {
+            var uri = loaded.Url;
             LoadStarted?.Invoke(this, new LoadStartedEventArgs(uri, ""));
             document = loaded;
             LoadCommited?.Invoke(this, new LoadCommitedEventArgs(uri));
@@ -93,9 +98,16 @@ namespace Mono.WebKit
         public void Go(string url, LoadFlags flags) => throw Dom.Unused();
         public void Home() => throw Dom.Unused();
         public void Reload() => throw Dom.Unused();
-        // Mono's WebBrowser refreshes when the control is enabled or disabled, as a modal dialog does,
-        // to redraw it; this engine draws nothing.
-        public void Reload(ReloadOption option) { }
+        // Mono's WebBrowser refreshes when the control is enabled or disabled, as around a modal
+        // dialog, and has no document until the load finishes again. The page stays as it is: the
+        // refresh is there to redraw, and this engine draws nothing.
+        public void Reload(ReloadOption option)
+        {
+            if (document != null)
+            {
+                Raise(document);
+            }
+        }
         public void Stop() => throw Dom.Unused();
         public bool CanGoBack => throw Dom.Unused();
         public bool CanGoForward => throw Dom.Unused();

@@ -81,12 +81,12 @@ namespace IxreNex.WF.Tests.Support
         /// <summary>
         ///     A request sent to the stand-in and stored as "Pendiente", as the request forms do.
         /// </summary>
-        public static RequestRow SendRequest(string rfc, string type)
+        public static RequestRow SendRequest(string rfc, string type, int fromDaysAgo = 30, int toDaysAgo = 0)
         {
             StoreFiel(rfc);
             var fiel = Manager.Instance.GetDataFiel(rfc);
-            var response = Manager.Instance.SendRequest(new RequestServiceParameters { Rfc = rfc, StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today, TypeRequest = type == "Emitido" ? 1 : 0, PathCert = fiel.CertificateB64, PathKey = fiel.KeyB64, Password = "12345678a" });
-            var row = new RequestRow { Rfc = rfc, DownloadGUID = response.OperationID, Fecha = "2026/12/18", Hora = "10:00", FechaInicial = DateTime.Today.AddDays(-30).ToString("d"), FechaFinal = DateTime.Today.ToString("d"), Estado = "Pendiente", TipoDocumento = type, Directorio = Path.Combine(Path.GetTempPath(), "IxreNex.Tests.WS", Guid.NewGuid().ToString()) };
+            var response = Manager.Instance.SendRequest(new RequestServiceParameters { Rfc = rfc, StartDate = DateTime.Today.AddDays(-fromDaysAgo), EndDate = DateTime.Today.AddDays(-toDaysAgo), TypeRequest = type == "Emitido" ? 1 : 0, PathCert = fiel.CertificateB64, PathKey = fiel.KeyB64, Password = "12345678a" });
+            var row = new RequestRow { Rfc = rfc, DownloadGUID = response.OperationID, Fecha = "2026/12/18", Hora = "10:00", FechaInicial = DateTime.Today.AddDays(-fromDaysAgo).ToString("d"), FechaFinal = DateTime.Today.AddDays(-toDaysAgo).ToString("d"), Estado = "Pendiente", TipoDocumento = type, Directorio = Path.Combine(Path.GetTempPath(), "IxreNex.Tests.WS", Guid.NewGuid().ToString()) };
             Manager.Instance.AddNewRequestByDynamic(row);
             return row;
         }

@@ -91,8 +91,12 @@ namespace IxreNex.WF.Tests.Support
                 {
                     return false;
                 }
-                fill(typed);
-                ((IButtonControl)form.AcceptButton).PerformClick();
+                // Run after the timer's tick, so that a dialog that the click opens is answered too.
+                form.BeginInvoke((Action)(() =>
+                {
+                    fill(typed);
+                    ((IButtonControl)form.AcceptButton).PerformClick();
+                }));
                 return true;
             };
         }

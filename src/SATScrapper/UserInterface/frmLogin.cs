@@ -30,11 +30,9 @@ namespace SATScrapper.UserInterface
         public DateTimePicker dtpFechaFinal;
         public TextBox txtDirectory;
 
-        private readonly Guid _company;
 
         public frmLogin(string rfc, Guid company, string typeDocument)
         {
-            _company = company;
             _typeDocument = typeDocument;
             if (_configurations == null)
             {

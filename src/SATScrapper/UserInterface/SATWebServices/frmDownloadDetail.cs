@@ -15,13 +15,11 @@ namespace SATScrapper.UserInterface.SATWebServices
     {
         public Label lblDetail;
 
-        private readonly Guid _company;
         private RequestRow _row;
         private Button _btnDownload;
 
         public frmDownloadDetail(string title, Guid company)
         {
-            _company = company;
             lblDetail = FormLayout.AddRow(this, "Solicitud", new Label { Height = 150 });
             FormLayout.AddButtons(this, "Detalle de la solicitud " + title, (s, e) => StartDownload(false));
             _btnDownload = (Button)AcceptButton;

@@ -11,8 +11,6 @@ namespace SyvaTec.Bitacora
     {
         private static string _currentFile;
 
-        public static string CurrentFile { get => _currentFile; }
-
         public static void ResetNewFile()
         {
             var folder = Path.Combine(Path.GetTempPath(), "IxreNex", "Bitacora");

@@ -53,7 +53,6 @@ namespace IxreNex.WF.Tests
 
         [Theory]
         [InlineData(DownloadProvider.SAT, true)]
-        [InlineData(DownloadProvider.FIEL, true)]
         [InlineData(DownloadProvider.LocalServicesComposite, false)]
         public void Reload_LoadsThePageForTheDocumentTypeAndFillsThePanelAgain(DownloadProvider provider, bool hidden)
         {

@@ -63,8 +63,7 @@ namespace IxreNex.SATWebServices
 
         public int GetNewId()
         {
-            var rows = GetAllRequestData() ?? new List<RequestRow>();
-            return rows.Count == 0 ? 1 : rows.Max(x => x.Id) + 1;
+            return NextId(GetAllRequestData() ?? new List<RequestRow>());
         }
 
         /// <summary>
@@ -79,7 +78,7 @@ namespace IxreNex.SATWebServices
             }
             if (row.Id == 0)
             {
-                row.Id = GetNewId();
+                row.Id = NextId(rows);
             }
             rows.Add(row);
             return Save(RequestsFile, rows);
@@ -171,6 +170,11 @@ namespace IxreNex.SATWebServices
                 }
                 return files;
             });
+        }
+
+        private static int NextId(List<RequestRow> rows)
+        {
+            return rows.Count == 0 ? 1 : rows.Max(x => x.Id) + 1;
         }
 
         private T CallService<T>(Func<T> call) where T : class

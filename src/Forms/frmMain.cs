@@ -18,6 +18,8 @@ namespace IxreNex.WF.Forms
     {
         public WebBrowser webBrowser;
 
+        private readonly BaseRefreshListService requestPanel;
+
         private readonly string guidCompany;
         private bool forceDisplayOnLoad;
 
@@ -26,6 +28,7 @@ namespace IxreNex.WF.Forms
             this.guidCompany = guidCompany;
             webBrowser = new WebBrowser { Dock = DockStyle.Fill, ObjectForScripting = this };
             webBrowser.DocumentCompleted += webBrowser_DocumentCompleted;
+            requestPanel = new BaseRefreshListService { WBrowser = webBrowser };
             Controls.Add(webBrowser);
             ClientSize = new Size(1024, 700);
             StartPosition = FormStartPosition.CenterScreen;
@@ -54,7 +57,7 @@ namespace IxreNex.WF.Forms
             }
             if (result.RefreshRequestPanel)
             {
-                new BaseRefreshListService { WBrowser = webBrowser }.RefreshDownloadTable();
+                requestPanel.RefreshDownloadTable();
             }
         }
 
@@ -65,7 +68,7 @@ namespace IxreNex.WF.Forms
 
         private void webBrowser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            new BaseRefreshListService { WBrowser = webBrowser }.RefreshDownloadTable(forceDisplay: forceDisplayOnLoad);
+            requestPanel.RefreshDownloadTable(forceDisplay: forceDisplayOnLoad);
             forceDisplayOnLoad = false;
         }
     }

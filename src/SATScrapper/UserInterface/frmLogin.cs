@@ -30,7 +30,6 @@ namespace SATScrapper.UserInterface
         public DateTimePicker dtpFechaFinal;
         public TextBox txtDirectory;
 
-
         public frmLogin(string rfc, Guid company, string typeDocument)
         {
             _typeDocument = typeDocument;
@@ -53,6 +52,7 @@ namespace SATScrapper.UserInterface
         public void btnAceptar_Click(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
+            var addManager = new ADDManager();
             try
             {
                 if (string.IsNullOrEmpty(txtPassword.Text))
@@ -83,13 +83,12 @@ namespace SATScrapper.UserInterface
                         files.Add(path);
                     }
 
-                    Documents = new ADDManager().ConvertXMLToDocuments(files, null);
+                    Documents = addManager.ConvertXMLToDocuments(files, null);
                 }
                 if (!Documents.Any())
                 {
                     throw new InvalidOperationException(string.Format("No se encontraron comprobantes {0} en el periodo.", _typeDocument));
                 }
-                var addManager = new ADDManager();
                 Serializer.SerializeObjectToFile(Documents, addManager.GetTempDirectory() + "\\DocumentosSAT" + _typeDocument + ".xml");
                 DialogResult = DialogResult.OK;
             }

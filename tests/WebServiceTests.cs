@@ -34,13 +34,7 @@ namespace IxreNex.WF.Tests
                 var main = Ui.MainWindow();
                 main.ExecuteProcess("OpenDownloaderRecibidosWS", "", null);
                 page = main.webBrowser.Url.ToString();
-            }, Ui.Accept<frmDatosFIEL>(f =>
-            {
-                f.txtRFC.Text = Sat.Alfa;
-                f.txtCertificate.Text = Sat.Fiel(Sat.Alfa + ".cer");
-                f.txtKey.Text = Sat.Fiel(Sat.Alfa + ".key");
-                f.txtPassword.Text = password;
-            }), Ui.Accept<frmIssuedWSR>(f => { }));
+            }, EnterFiel(password), Ui.Accept<frmIssuedWSR>(f => { }));
 
             var rows = Manager.Instance.GetAllRequestData();
             Assert.Equal(stored, rows.Count);
@@ -55,6 +49,30 @@ namespace IxreNex.WF.Tests
             {
                 Assert.Contains(messages, x => x.StartsWith("Error: ") && x.Contains("contraseña"));
             }
+        }
+
+        [Fact]
+        public void OpenDownloaderRecibidosWS_RunTwice_ShowsEachErrorOnce()
+        {
+            var messages = Ui.Run(() =>
+            {
+                var main = Ui.MainWindow();
+                main.ExecuteProcess("OpenDownloaderRecibidosWS", "", null);
+                main.ExecuteProcess("OpenDownloaderRecibidosWS", "", null);
+            }, EnterFiel("wrong"), Ui.Accept<frmIssuedWSR>(f => { }), EnterFiel("wrong"), Ui.Accept<frmIssuedWSR>(f => { }));
+
+            Assert.Equal(2, messages.Count(x => x.StartsWith("Error: ")));
+        }
+
+        private static Func<Form, bool> EnterFiel(string password)
+        {
+            return Ui.Accept<frmDatosFIEL>(f =>
+            {
+                f.txtRFC.Text = Sat.Alfa;
+                f.txtCertificate.Text = Sat.Fiel(Sat.Alfa + ".cer");
+                f.txtKey.Text = Sat.Fiel(Sat.Alfa + ".key");
+                f.txtPassword.Text = password;
+            });
         }
 
         [Fact]

@@ -27,6 +27,7 @@ namespace IxreNex.WF.ExecuteProcess
         internal ExecuteProcessResult OpenSelectedFiles(string initialPath, string fileNameSelectedPath, int typeDoc)
         {
             WaitForm waitForm= null;
+            OpenFileDialog _OpenFileDialog1 = null;
             var result = new ExecuteProcessResult()
             {
                 typeDocuments = 0,
@@ -35,7 +36,7 @@ namespace IxreNex.WF.ExecuteProcess
             try
             {
                 List<string> filesPath = new List<string>();
-                OpenFileDialog _OpenFileDialog1 = new OpenFileDialog();
+                _OpenFileDialog1 = new OpenFileDialog();
                 _OpenFileDialog1.Multiselect = true;
                 _OpenFileDialog1.Filter = "XML Files (*.xml)|*.xml";
                 // A folder that does not exist leaves the dialog at its default location instead
@@ -113,6 +114,7 @@ namespace IxreNex.WF.ExecuteProcess
                 {
                     waitForm.Close();
                 }
+                _OpenFileDialog1?.Dispose();
             }
             return result;
         }

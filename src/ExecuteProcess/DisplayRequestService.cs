@@ -52,7 +52,7 @@ namespace IxreNex.WF.ExecuteProcess
                 {
                     if (item.Id.Equals(int.Parse(_id)))
                     {
-                        downloadDetail.UpdateForm(item, _id, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                        downloadDetail.UpdateForm(item, _id, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
                 }
 
@@ -62,9 +62,11 @@ namespace IxreNex.WF.ExecuteProcess
                 returnResult.typeDocuments = downloadDetail.RequestType == "Emitido" ? 1 : 2;
                 if (downloadDetail.HasDocuments)
                     returnResult.RefreshRequestPanel = true;
+                downloadDetail.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return returnResult;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using SATScrapper.UserInterface.SATWebServices;
 using SyvaTec.Bitacora;
@@ -51,7 +52,7 @@ namespace IxreNex.WF.ExecuteProcess
                 {
                     if (item.Id.Equals(int.Parse(_id)))
                     {
-                        downloadDetail.UpdateForm(item, _id, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                        downloadDetail.UpdateForm(item, _id, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
                 }
 
@@ -67,10 +68,11 @@ namespace IxreNex.WF.ExecuteProcess
 
                     RefreshDownloadTable();
                 }
-                
+                downloadDetail.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return returnResult;

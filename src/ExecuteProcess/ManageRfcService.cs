@@ -23,6 +23,7 @@ namespace IxreNex.WF.ExecuteProcess
 
                 RefreshDownloadTable();
             }
+            frmReg.Dispose();
 
             return returnResult;
         }

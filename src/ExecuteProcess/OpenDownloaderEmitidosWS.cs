@@ -51,16 +51,19 @@ namespace IxreNex.WF.ExecuteProcess
 
             _documentType = DocumentType == 1 ? "Emitido" : "Recibido";
 
-            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += (s, e) =>
+            EventHandler<ManagerErrorEventArgs> onLocalStorageError = (s, e) =>
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
-            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += (s, e) =>
+            EventHandler<ManagerErrorEventArgs> onServicesError = (s, e) =>
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
+            // The finally block removes them again, so that they don't pile up on the one Manager.
+            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += onLocalStorageError;
+            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += onServicesError;
 
             ExecuteProcessResult speToReturn = new ExecuteProcessResult()
             {
@@ -76,6 +79,7 @@ namespace IxreNex.WF.ExecuteProcess
                     var result = addFrm.ShowDialog();
                     if (result == DialogResult.Cancel)
                     {
+                        addFrm.Dispose();
                         return speToReturn;
                     }
 
@@ -122,6 +126,7 @@ namespace IxreNex.WF.ExecuteProcess
                         TipoComprobante = tipoSol,
                         Directorio = filenameReq
                     };
+                    addFrm.Dispose();
 
                     IxreNex.SATWebServices.Manager.Instance.AddNewRequestByDynamic(row);
 
@@ -138,6 +143,8 @@ namespace IxreNex.WF.ExecuteProcess
             finally
             {
                 _waitForm.Close();
+                IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler -= onLocalStorageError;
+                IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
             }
 
             return speToReturn;

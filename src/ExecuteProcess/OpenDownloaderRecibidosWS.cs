@@ -36,16 +36,19 @@ namespace IxreNex.WF.ExecuteProcess
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
             bool hasError = false;
-            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += (s, e) =>
+            EventHandler<ManagerErrorEventArgs> onLocalStorageError = (s, e) =>
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
-            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += (s, e) =>
+            EventHandler<ManagerErrorEventArgs> onServicesError = (s, e) =>
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
+            // Each run removes its handlers before it returns, so that they don't pile up on the one Manager.
+            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += onLocalStorageError;
+            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += onServicesError;
 
             string rfc = string.Empty;
             try
@@ -101,6 +104,10 @@ namespace IxreNex.WF.ExecuteProcess
 
                 if (resultIssued == DialogResult.Cancel)
                 {
+                    frmIssued.Dispose();
+                    frmDatosFIEL.Dispose();
+                    IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler -= onLocalStorageError;
+                    IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
                     return speToReturn;
                 }
 
@@ -147,8 +154,12 @@ namespace IxreNex.WF.ExecuteProcess
                     MessageBox.Show(msg, "Mensaje", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
 
+                frmIssued.Dispose();
             }
 
+            frmDatosFIEL.Dispose();
+            IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler -= onLocalStorageError;
+            IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
             return speToReturn;
         }
 

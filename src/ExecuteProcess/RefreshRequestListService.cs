@@ -34,6 +34,7 @@ namespace IxreNex.WF.ExecuteProcess
 
                             RefreshDownloadTable();
                         }
+                        frmRFCs.Dispose();
                     }
                 }
                 else
@@ -54,7 +55,7 @@ namespace IxreNex.WF.ExecuteProcess
             }
             finally
             {
-                _frmGetStatus?.Close();
+                _frmGetStatus?.Dispose();
             }
 
             return result;

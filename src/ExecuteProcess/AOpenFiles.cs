@@ -96,10 +96,8 @@ namespace IxreNex.WF.ExecuteProcess
                         Serializer.SerializeObjectToFile(documents, fullPathFile);
                     }
 
-                    var reloadPage = filesPath.Count > 0;
-
                     result.typeDocuments = typeDoc;
-                    result.reloadPage = reloadPage;
+                    result.reloadPage = filesPath.Count > 0;
                 }
             }
             catch (System.Exception)

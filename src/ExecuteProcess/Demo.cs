@@ -1,6 +1,7 @@
 using System.ComponentModel.Composition;
 using System.Diagnostics;
 using System.Web;
+using IxreNex.ADD;
 using IxreNex.WF.Entities;
 
 namespace IxreNex.WF.ExecuteProcess
@@ -34,7 +35,7 @@ namespace IxreNex.WF.ExecuteProcess
 
             ExecuteProcessResult result = new ExecuteProcessResult();
             result.reloadPage = true;
-            result.typeDocuments = 1;
+            result.typeDocuments = (int)ADDSaves.Emitidos;
 
             return result;
         }

@@ -35,8 +35,7 @@ namespace IxreNex.WF.ExecuteProcess
             frmLogin.ShowDialog();
 
             var result = new ExecuteProcessResult { typeDocuments = (int)ADDSaves.Recibidos };
-            var reload = (int) frmLogin.DialogResult == 1;
-            result.reloadPage = (int) frmLogin.DialogResult == 1;
+            result.reloadPage = frmLogin.DialogResult == DialogResult.OK;
 
             frmLogin._typeDocument = string.Empty;
             frmLogin.DialogResult = DialogResult.Abort;

@@ -40,14 +40,11 @@ namespace IxreNex.WF.ExecuteProcess
             frmDownloadRequest.ShowDialog();
 
             var result = new ExecuteProcessResult();
-            // 1 marks issued documents, the same value DownloaderProvider uses as DocumentType for
-            // "Emitido".
-            result.typeDocuments = 1;
+            result.typeDocuments = (int)ADDSaves.Emitidos;
 
             // The outcome is read from frmLogin's static DialogResult, not from the instance, so
             // it reflects whatever the login flow last stored there.
-            bool reloadPage = frmLogin.DialogResult == DialogResult.OK;
-            result.reloadPage = reloadPage;
+            result.reloadPage = frmLogin.DialogResult == DialogResult.OK;
 
             // The statics are reset only after the outcome has been read, so a later frmLogin
             // starts from Cancel with no leftover configurations, directory or documents;

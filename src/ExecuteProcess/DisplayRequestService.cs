@@ -58,8 +58,8 @@ namespace IxreNex.WF.ExecuteProcess
 
                 downloadDetail.ShowDialog();
 
-                returnResult.reloadPage = downloadDetail.HasDocuments ? IxreNex.SATWebServices.Manager.Instance.AddRfc != null : false; 
-                returnResult.typeDocuments = downloadDetail.RequestType == "Emitido" ? 1 : 2;
+                returnResult.reloadPage = downloadDetail.HasDocuments && IxreNex.SATWebServices.Manager.Instance.AddRfc != null; 
+                returnResult.typeDocuments = downloadDetail.RequestType == "Emitido" ? (int)ADD.ADDSaves.Emitidos : (int)ADD.ADDSaves.Recibidos;
                 if (downloadDetail.HasDocuments)
                     returnResult.RefreshRequestPanel = true;
                 downloadDetail.Dispose();

@@ -8,6 +8,7 @@ namespace IxreNex.WF.ExecuteProcess
 {
     using System.Windows.Forms;
     using IxreNex.Schemas.Configuration;
+    using IxreNex.Schemas.SATWebService;
     using IxreNex.SATWebServices;
     using IxreNex.WF.Entities;
     using IxreNex.WF.Interfaces;
@@ -30,12 +31,12 @@ namespace IxreNex.WF.ExecuteProcess
         public ExecuteProcessResult ExecuteAction(string guidCompany) {
 
             // With the composite local-services provider, one web-service action covers both
-            // kinds, told apart by DocumentType 1 for issued and 0 otherwise; every other provider
-            // gets a separate class for each kind.
+            // kinds, told apart by DocumentType; every other provider gets a separate class for
+            // each kind.
             bool isLocalServicesComposite = Manager.Instance.DownloadProvider == DownloadProvider.LocalServicesComposite;
             if (isLocalServicesComposite)
             {
-                this._process = new OpenDownloaderEmitidosWS() { DocumentType = _documentType == "Emitido" ? 1 : 0, WBrowser = this.WBrowser };
+                this._process = new OpenDownloaderEmitidosWS() { DocumentType = _documentType == "Emitido" ? DownloadTypeRequest.Issued_WS : DownloadTypeRequest.Received_WS, WBrowser = this.WBrowser };
             }
             else
             {

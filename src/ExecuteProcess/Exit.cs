@@ -17,7 +17,7 @@ namespace IxreNex.WF.ExecuteProcess
         
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            ExecuteProcessResult result = new ExecuteProcessResult { reloadPage = 1 == 1, typeDocuments = -1 };
+            ExecuteProcessResult result = new ExecuteProcessResult { reloadPage = true, typeDocuments = -1 };
             Application.Exit();
             return result;
         }

@@ -49,7 +49,7 @@ namespace IxreNex.WF.ExecuteProcess
 			frmDownloadRequest.btnAceptar_Click(null, null);
 
 			var result = new ExecuteProcessResult();
-            result.typeDocuments = 1;
+            result.typeDocuments = (int)ADDSaves.Emitidos;
             result.reloadPage = frmLogin.DialogResult == DialogResult.OK;
 
             // Option 42 ends the browser session, so the next login starts without this session's

@@ -49,7 +49,7 @@ namespace IxreNex.WF.ExecuteProcess
         {
             bool hasError = false;
 
-            _documentType = DocumentType == 1 ? "Emitido" : "Recibido";
+            _documentType = DocumentType == DownloadTypeRequest.Issued_WS ? "Emitido" : "Recibido";
 
             EventHandler<ManagerErrorEventArgs> onLocalStorageError = (s, e) =>
             {
@@ -96,8 +96,7 @@ namespace IxreNex.WF.ExecuteProcess
                     string tipoSol = "CFDI";
                     _waitForm.Step();
 
-                    var resultDescargaEmitidosWS = new IxreNex.SATWebServices.Entities.CFDIRequest.CFDIResponseParam();
-                    resultDescargaEmitidosWS = IxreNex.SATWebServices.Manager.Instance.SendRequest(new RequestServiceParameters()
+                    var response = IxreNex.SATWebServices.Manager.Instance.SendRequest(new RequestServiceParameters()
                     {
                         Rfc = fiel.Id,
                         StartDate = addFrm.dtpFechaInicial.Value,
@@ -113,7 +112,7 @@ namespace IxreNex.WF.ExecuteProcess
                     var row = new RequestRow()
                     {
                         Rfc = fiel.Id,
-                        DownloadGUID = resultDescargaEmitidosWS.OperationID,
+                        DownloadGUID = response.OperationID,
                         Fecha = DateTime.Now.ToString("yyyy/MM/dd"),
                         Hora = DateTime.Now.ToShortTimeString(),
                         FechaInicial = addFrm.dtpFechaInicial.Value.ToString("d", CultureInfo.CurrentCulture),

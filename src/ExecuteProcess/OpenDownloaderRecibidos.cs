@@ -58,7 +58,7 @@ namespace IxreNex.WF.ExecuteProcess
 
             ExecuteProcessResult speToReturn = new ExecuteProcessResult();
 
-            speToReturn.typeDocuments = 2;
+            speToReturn.typeDocuments = (int)ADD.ADDSaves.Recibidos;
             speToReturn.reloadPage = SATScrapper.UserInterface.frmLogin.DialogResult == DialogResult.OK;
 
             // reset options

@@ -62,7 +62,7 @@ namespace IxreNex.WF.ExecuteProcess
 
             ExecuteProcessResult speToReturn = new ExecuteProcessResult();
 
-            speToReturn.typeDocuments = 2;
+            speToReturn.typeDocuments = (int)ADD.ADDSaves.Recibidos;
             speToReturn.reloadPage = true;
 
             if (!string.IsNullOrEmpty(IxreNex.SATWebServices.Manager.Instance.RfcForDownloads))

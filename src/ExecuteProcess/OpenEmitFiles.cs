@@ -38,8 +38,7 @@ namespace IxreNex.WF.ExecuteProcess
         /// <returns></returns>
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            ExecuteProcessResult returnResult = OpenSelectedFiles(initialPath,fileNameSelectedPath,3);
-            return returnResult;
+            return OpenSelectedFiles(initialPath,fileNameSelectedPath,3);
         }
 
         #endregion

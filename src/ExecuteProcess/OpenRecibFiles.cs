@@ -38,8 +38,7 @@ namespace IxreNex.WF.ExecuteProcess
         /// <returns></returns>
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            ExecuteProcessResult returnResult = OpenSelectedFiles(initialPath,fileNameSelectedPath,4);
-            return returnResult;
+            return OpenSelectedFiles(initialPath,fileNameSelectedPath,4);
         }
 
         #endregion

@@ -10,43 +10,38 @@ namespace IxreNex.WF.ExecuteProcess
 
         public static IProcess CreateInstance(string process)
         {
-            object obj;
-            IProcess type;
+            IProcess instance;
             try
             {
-                obj = Activator.CreateInstance(Assembly.GetExecutingAssembly().GetType(string.Format("{0}.{1}", strnamespace, process)));
-                type = (IProcess)obj;
+                instance = (IProcess)Activator.CreateInstance(Assembly.GetExecutingAssembly().GetType(string.Format("{0}.{1}", strnamespace, process)));
             }
             catch
             {
-                type = null;
+                instance = null;
             }
-            return type;
+            return instance;
         }
 
         public static IProcess CreateInstance(string process, object parameters)
         {
-            IProcess type;
+            IProcess instance;
             if (parameters != null)
             {
                 try
                 {
-                    Type executingAssembly = Assembly.GetExecutingAssembly().GetType(string.Format("{0}.{1}", strnamespace, process));
-                    object[] objArray = new object[1];
-                    objArray[0] = parameters;
-                    object obj = Activator.CreateInstance(executingAssembly, objArray);
-                    type = (IProcess)obj;
+                    Type processType = Assembly.GetExecutingAssembly().GetType(string.Format("{0}.{1}", strnamespace, process));
+                    instance = (IProcess)Activator.CreateInstance(processType, new object[] { parameters });
                 }
                 catch
                 {
-                    type = null;
+                    instance = null;
                 }
             }
             else
             {
-                type = ProcessFactory.CreateInstance(process);
+                instance = ProcessFactory.CreateInstance(process);
             }
-            return type;
+            return instance;
         }
     }
 }

@@ -57,9 +57,9 @@ namespace IxreNex.WF.ExecuteProcess.SATWebService
 
             DisplayRequestPanel(forceDisplay);
 
-            var displayDownload = (int)Manager.Instance.DownloadProvider;
+            var downloadProvider = Manager.Instance.DownloadProvider;
             var idRequestPanel = WBrowser.Document.GetElementById("idRequestPanel");
-            if (displayDownload == (int)DownloadProvider.SAT || displayDownload == (int)DownloadProvider.FIEL)
+            if (downloadProvider == DownloadProvider.SAT || downloadProvider == DownloadProvider.FIEL)
             {
                 idRequestPanel.SetAttribute("className", "panel-details hide-request-panel");
                 idRequestPanel.AddAttributeValue("className", "panel-details hide-request-panel");

@@ -24,10 +24,10 @@ namespace IxreNex.WF.ExecuteProcess
         /// Returns typeDocuments 0 and reloadPage false when the dialog is cancelled or anything
         /// throws; any exception is reported in a message box and goes no further.
         /// </summary>
-        internal ExecuteProcessResult OpenSelectedFiles(string initialPath, string fileNameSelectedPath, int typeDoc)
+        internal ExecuteProcessResult OpenSelectedFiles(string initialPath, string outputFileName, int typeDoc)
         {
             WaitForm waitForm= null;
-            OpenFileDialog _OpenFileDialog1 = null;
+            OpenFileDialog openFileDialog = null;
             var result = new ExecuteProcessResult()
             {
                 typeDocuments = 0,
@@ -36,14 +36,14 @@ namespace IxreNex.WF.ExecuteProcess
             try
             {
                 List<string> filesPath = new List<string>();
-                _OpenFileDialog1 = new OpenFileDialog();
-                _OpenFileDialog1.Multiselect = true;
-                _OpenFileDialog1.Filter = "XML Files (*.xml)|*.xml";
+                openFileDialog = new OpenFileDialog();
+                openFileDialog.Multiselect = true;
+                openFileDialog.Filter = "XML Files (*.xml)|*.xml";
                 // A folder that does not exist leaves the dialog at its default location instead
                 // of failing.
                 if (Directory.Exists(initialPath))
                 {
-                    _OpenFileDialog1.InitialDirectory = initialPath;
+                    openFileDialog.InitialDirectory = initialPath;
                 }
 
                 string xmlVersion = Assembly.GetEntryAssembly().GetName().Version.ToString();
@@ -51,11 +51,11 @@ namespace IxreNex.WF.ExecuteProcess
 
                 var addManager = new ADDManager();
                 addManager.DocumentsType = typeDoc;
-                var fullPathFileSelected = addManager.GetTempDirectory();
+                var tempDirectory = addManager.GetTempDirectory();
 
-                if (_OpenFileDialog1.ShowDialog() == DialogResult.OK)
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    _OpenFileDialog1.FileNames.ToList().ForEach(delegate (string filename)
+                    openFileDialog.FileNames.ToList().ForEach(delegate (string filename)
                     {
                         // Files that no longer exist are dropped, so the count that is shown,
                         // logged and used for the reload covers existing files only.
@@ -66,7 +66,7 @@ namespace IxreNex.WF.ExecuteProcess
                     });
                     // The path is plain concatenation, so a temp directory "C:\Temp\" and a name
                     // "docs.xml" give "C:\Temp\docs.xml".
-                    var fullPathFile = fullPathFileSelected + fileNameSelectedPath;
+                    var fullPathFile = tempDirectory + outputFileName;
                     // The previous output is removed first, and a failed delete is ignored; when
                     // no file remains, the old output is still deleted and nothing new is written.
                     try
@@ -112,7 +112,7 @@ namespace IxreNex.WF.ExecuteProcess
                 {
                     waitForm.Close();
                 }
-                _OpenFileDialog1?.Dispose();
+                openFileDialog?.Dispose();
             }
             return result;
         }

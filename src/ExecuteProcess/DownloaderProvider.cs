@@ -50,19 +50,15 @@ namespace IxreNex.WF.ExecuteProcess
                 }
             }
 
-            HtmlElement domfirma;
-            HtmlElement scriptPackage;
-            mshtml.IHTMLScriptElement script;            
-
             // A script that defines removeModal is appended inside the dialog element and then
             // invoked; it calls bootbox.hideAll, which closes every modal on the page before the
             // download action starts.
-            domfirma = WBrowser.Document.GetElementById("documentTypeToDownloadDialog");
-            scriptPackage = WBrowser.Document.CreateElement("script");
-            script = (mshtml.IHTMLScriptElement)scriptPackage.DomElement;
+            var dialog = WBrowser.Document.GetElementById("documentTypeToDownloadDialog");
+            var scriptElement = WBrowser.Document.CreateElement("script");
+            var script = (mshtml.IHTMLScriptElement)scriptElement.DomElement;
 
             script.text = "function removeModal() { bootbox.hideAll();  }";
-            domfirma.AppendChild(scriptPackage);
+            dialog.AppendChild(scriptElement);
             WBrowser.Document.InvokeScript("removeModal");
 
             // The inner action's result is returned unchanged, so the reload flag and the document

@@ -65,7 +65,7 @@ namespace IxreNex.WF.ExecuteProcess
             IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler += onLocalStorageError;
             IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler += onServicesError;
 
-            ExecuteProcessResult speToReturn = new ExecuteProcessResult()
+            ExecuteProcessResult processResult = new ExecuteProcessResult()
             {
                 typeDocuments = this.DocumentType
             };
@@ -80,7 +80,7 @@ namespace IxreNex.WF.ExecuteProcess
                     if (result == DialogResult.Cancel)
                     {
                         addFrm.Dispose();
-                        return speToReturn;
+                        return processResult;
                     }
 
                     var fiel = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(addFrm.cbRfcs.Text);
@@ -146,7 +146,7 @@ namespace IxreNex.WF.ExecuteProcess
                 IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
             }
 
-            return speToReturn;
+            return processResult;
         }
 
         #endregion

@@ -56,17 +56,17 @@ namespace IxreNex.WF.ExecuteProcess
 
             login.Close();
 
-            ExecuteProcessResult speToReturn = new ExecuteProcessResult();
+            ExecuteProcessResult processResult = new ExecuteProcessResult();
 
-            speToReturn.typeDocuments = (int)ADD.ADDSaves.Recibidos;
-            speToReturn.reloadPage = SATScrapper.UserInterface.frmLogin.DialogResult == DialogResult.OK;
+            processResult.typeDocuments = (int)ADD.ADDSaves.Recibidos;
+            processResult.reloadPage = SATScrapper.UserInterface.frmLogin.DialogResult == DialogResult.OK;
 
             // reset options
             InternetSetOption(IntPtr.Zero, INTERNET_OPTION_END_BROWSER_SESSION, IntPtr.Zero, 0);
             
-            speToReturn.ForceDisplayRequestPanel = false;
+            processResult.ForceDisplayRequestPanel = false;
 
-            return speToReturn;
+            return processResult;
         }
 
         [DllImport("wininet.dll", SetLastError = true)]

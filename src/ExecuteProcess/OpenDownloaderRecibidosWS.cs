@@ -60,10 +60,10 @@ namespace IxreNex.WF.ExecuteProcess
             {
             }
 
-            ExecuteProcessResult speToReturn = new ExecuteProcessResult();
+            ExecuteProcessResult processResult = new ExecuteProcessResult();
 
-            speToReturn.typeDocuments = (int)ADD.ADDSaves.Recibidos;
-            speToReturn.reloadPage = true;
+            processResult.typeDocuments = (int)ADD.ADDSaves.Recibidos;
+            processResult.reloadPage = true;
 
             if (!string.IsNullOrEmpty(IxreNex.SATWebServices.Manager.Instance.RfcForDownloads))
             {
@@ -73,13 +73,13 @@ namespace IxreNex.WF.ExecuteProcess
             var fiel = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(rfc);
 
 
-            string rfco = string.Empty;
+            string fielRfc = string.Empty;
             string fielCer = string.Empty;
             string fielPri = string.Empty;
             string filenameReq = string.Empty;
+            string rfcEmisor = string.Empty;
             string tipoSol = string.Empty;
-            string arcSolici = string.Empty;
-            string resourceUri = string.Empty;
+            string estadoComprobante = string.Empty;
             string password = string.Empty;
 
             frmDatosFIEL frmDatosFIEL = new frmDatosFIEL(null);
@@ -90,15 +90,15 @@ namespace IxreNex.WF.ExecuteProcess
             var result = frmDatosFIEL.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK)
             {
-                var myFIEL = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(frmDatosFIEL.txtRFC.Text);
-                rfco = frmDatosFIEL.txtRFC.Text;
-                fielCer = myFIEL.CertificateB64;
-                fielPri = myFIEL.KeyB64;
+                var selectedFiel = IxreNex.SATWebServices.Manager.Instance.GetDataFiel(frmDatosFIEL.txtRFC.Text);
+                fielRfc = frmDatosFIEL.txtRFC.Text;
+                fielCer = selectedFiel.CertificateB64;
+                fielPri = selectedFiel.KeyB64;
                 password = frmDatosFIEL.txtPassword.Text;
                 
-                IxreNex.SATWebServices.Manager.Instance.RfcForDownloads = rfco;
+                IxreNex.SATWebServices.Manager.Instance.RfcForDownloads = fielRfc;
 
-                var frmIssued = new frmIssuedWSR(rfco);
+                var frmIssued = new frmIssuedWSR(fielRfc);
                 frmIssued.lblTituloComprobantes.Text = frmIssued.lblTituloComprobantes.Text + " Recibidos";
                 var resultIssued = frmIssued.ShowDialog();
 
@@ -108,18 +108,17 @@ namespace IxreNex.WF.ExecuteProcess
                     frmDatosFIEL.Dispose();
                     IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler -= onLocalStorageError;
                     IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
-                    return speToReturn;
+                    return processResult;
                 }
 
                 filenameReq = frmIssued.txtDirectory.Text;
-                tipoSol = frmIssued.txtIssuer.Text;
-                arcSolici = frmIssued.cmbComplement.Text;
-                resourceUri = frmIssued.cmbStatus.Text;
+                rfcEmisor = frmIssued.txtIssuer.Text;
+                tipoSol = frmIssued.cmbComplement.Text;
+                estadoComprobante = frmIssued.cmbStatus.Text;
 
-                IxreNex.SATWebServices.Entities.CFDIRequest.CFDIResponseParam result_ESolicitaDescargaRecibidos_C;
-                result_ESolicitaDescargaRecibidos_C = IxreNex.SATWebServices.Manager.Instance.SendRequest(new RequestServiceParameters()
+                var response = IxreNex.SATWebServices.Manager.Instance.SendRequest(new RequestServiceParameters()
                 {
-                    Rfc = rfco,
+                    Rfc = fielRfc,
                     StartDate = frmIssued.dtpFechaInicial.Value,
                     EndDate = frmIssued.dtpFechaFinal.Value,
                     TypeRequest = DownloadTypeRequest.Received_WS,
@@ -130,12 +129,12 @@ namespace IxreNex.WF.ExecuteProcess
 
                 if (!hasError)
                 {
-                    string msg = "Se envio una solicitud de descarga" + result_ESolicitaDescargaRecibidos_C.OperationID;
+                    string msg = "Se envio una solicitud de descarga" + response.OperationID;
                     var row = new RequestRow()
                     {
                         Id = IxreNex.SATWebServices.Manager.Instance.GetNewId(),
-                        Rfc = rfco,
-                        DownloadGUID = result_ESolicitaDescargaRecibidos_C.OperationID,
+                        Rfc = fielRfc,
+                        DownloadGUID = response.OperationID,
                         Fecha = DateTime.Now.ToShortDateString(),
                         Hora = DateTime.Now.ToShortTimeString(),
                         FechaInicial = frmIssued.dtpFechaInicial.Value.ToString("d", CultureInfo.CurrentCulture),
@@ -143,9 +142,9 @@ namespace IxreNex.WF.ExecuteProcess
                         Estado = "Pendiente",
                         TipoDocumento = "Recibido",
                         Error = "",
-                        RfcReceptor = tipoSol,
-                        EstadoComprobante = resourceUri,
-                        TipoComprobante = arcSolici,
+                        RfcReceptor = rfcEmisor,
+                        EstadoComprobante = estadoComprobante,
+                        TipoComprobante = tipoSol,
                         Directorio = filenameReq
                     };
 
@@ -160,7 +159,7 @@ namespace IxreNex.WF.ExecuteProcess
             frmDatosFIEL.Dispose();
             IxreNex.SATWebServices.Manager.Instance.LocalStorageErrorEventHandler -= onLocalStorageError;
             IxreNex.SATWebServices.Manager.Instance.ServicesErrorEventHandler -= onServicesError;
-            return speToReturn;
+            return processResult;
         }
 
         #endregion

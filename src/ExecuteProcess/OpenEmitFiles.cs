@@ -12,7 +12,7 @@ namespace IxreNex.WF.ExecuteProcess
     {
         #region Const
 
-        private const string fileNameSelectedPath = @"\DocumentosManualEmitidos.xml";
+        private const string outputFileName = @"\DocumentosManualEmitidos.xml";
         private const string initialPath = "C:\\";
 
         #endregion
@@ -38,7 +38,7 @@ namespace IxreNex.WF.ExecuteProcess
         /// <returns></returns>
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            return OpenSelectedFiles(initialPath,fileNameSelectedPath,3);
+            return OpenSelectedFiles(initialPath,outputFileName,3);
         }
 
         #endregion

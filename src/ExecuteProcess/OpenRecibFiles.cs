@@ -12,7 +12,7 @@ namespace IxreNex.WF.ExecuteProcess
     {
         #region Const
 
-        private const string fileNameSelectedPath = @"\DocumentosManualRecibidos.xml";
+        private const string outputFileName = @"\DocumentosManualRecibidos.xml";
         private const string initialPath = "C:\\";
 
         #endregion
@@ -38,7 +38,7 @@ namespace IxreNex.WF.ExecuteProcess
         /// <returns></returns>
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            return OpenSelectedFiles(initialPath,fileNameSelectedPath,4);
+            return OpenSelectedFiles(initialPath,outputFileName,4);
         }
 
         #endregion

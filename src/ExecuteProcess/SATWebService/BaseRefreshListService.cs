@@ -22,8 +22,8 @@ namespace IxreNex.WF.ExecuteProcess.SATWebService
         public void RefreshDownloadTable(bool hasNewRow = false, bool forceDisplay = true)
         {
             _firstOne = hasNewRow;
-            var s1 = new StringBuilder();
-            var s2 = new StringBuilder();
+            var pendingHtml = new StringBuilder();
+            var historyHtml = new StringBuilder();
 
             var requestList = Manager.Instance.GetAllRequestData();
 
@@ -34,26 +34,26 @@ namespace IxreNex.WF.ExecuteProcess.SATWebService
                 "<a class=\"nav-item nav-link active\" id=\"nav-home-tab\" data-toggle=\"tab\" href=\"#nav-home\" role=\"tab\" aria-controls=\"nav-home\" aria-selected=\"true\">Pendientes </a> " +
                 "<a class=\"nav-item nav-link\" id=\"nav-profile-tab\" data-toggle=\"tab\" href=\"#nav-profile\" role=\"tab\" aria-controls=\"nav-profile\" aria-selected=\"false\">Historial </a> ";
 
-            var htmlElePadded = WBrowser.Document.GetElementById("nav-home");
-            var htmlEleToPadded = WBrowser.Document.GetElementById("nav-profile");
+            var pendingPanel = WBrowser.Document.GetElementById("nav-home");
+            var historyPanel = WBrowser.Document.GetElementById("nav-profile");
 
-            s1.Append("<div class='tab-pane fade show active' id='nav-home' role='tabpanel' aria-labelledby='nav-home-tab'>");
-            s2.Append("<div class='tab-pane fade' id='nav-profile' role='tabpanel' aria-labelledby='nav-profile-tab'>");
+            pendingHtml.Append("<div class='tab-pane fade show active' id='nav-home' role='tabpanel' aria-labelledby='nav-home-tab'>");
+            historyHtml.Append("<div class='tab-pane fade' id='nav-profile' role='tabpanel' aria-labelledby='nav-profile-tab'>");
 
             foreach (var row in requestList.where(y => y.Rfc.Equals(Manager.Instance.RfcForDownloads) && y.Estado.Equals("Descargado") == false && y.Estado.Equals("No disponible") == false ).OrderByDescending(x => x.Id).Take(Manager.Instance.TopPendingRows))
             {
-                s1.Append(GetRowValue(row));
+                pendingHtml.Append(GetRowValue(row));
             }
 
             foreach (var row in requestList.where(y => y.Rfc.Equals(Manager.Instance.RfcForDownloads) && (y.Estado.Equals("Descargado") || y.Estado.Equals("No disponible"))).OrderByDescending(x => x.Id).Take(Manager.Instance.TopHistoryRows))
             {
-                s2.Append(GetRowValue(row));
+                historyHtml.Append(GetRowValue(row));
             }
 
-            s1.Append("</div>");
-            s2.Append("</div>");
-            htmlElePadded.OuterHtml = s1.ToString();
-            htmlEleToPadded.OuterHtml = s2.ToString();
+            pendingHtml.Append("</div>");
+            historyHtml.Append("</div>");
+            pendingPanel.OuterHtml = pendingHtml.ToString();
+            historyPanel.OuterHtml = historyHtml.ToString();
 
             DisplayRequestPanel(forceDisplay);
 

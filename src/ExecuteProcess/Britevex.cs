@@ -5,7 +5,6 @@ namespace IxreNex.WF.ExecuteProcess
 {
     using System.Diagnostics;
     using System.Windows.Forms;
-    using SyvaTec.Bitacora;
     using IxreNex.WF.Entities;
     using IxreNex.WF.Interfaces;
 

@@ -1,6 +1,4 @@
-using System.ComponentModel.Composition;
 using System.Diagnostics;
-using System.Web;
 using IxreNex.ADD;
 using IxreNex.WF.Entities;
 

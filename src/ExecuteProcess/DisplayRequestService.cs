@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using SATScrapper.UserInterface.SATWebServices;
 using SyvaTec.Bitacora;
 using IxreNex.WF.Entities;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using SyvaTec.Bitacora;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;
 

@@ -1,7 +1,5 @@
-using IxreNex.SATWebServices.Services;
 using IxreNex.WF.Entities;
 using IxreNex.WF.ExecuteProcess.Abstract;
-using IxreNex.Schemas;
 
 namespace IxreNex.WF.ExecuteProcess
 {

@@ -5,10 +5,7 @@
  */
 namespace IxreNex.WF.ExecuteProcess
 {
-    using SATScrapper.UserInterface;
     using System;
-    using SyvaTec.Bitacora;
-    using IxreNex.ADD;
     using IxreNex.Schemas.Configuration;
     using IxreNex.SATWebServices;
     using IxreNex.WF.Entities;

@@ -1,5 +1,4 @@
 using SATScrapper.UserInterface.SATWebServices;
-using SyvaTec.Bitacora;
 using IxreNex.WF.Entities;
 using IxreNex.WF.ExecuteProcess.SATWebService;
 using IxreNex.WF.Interfaces;

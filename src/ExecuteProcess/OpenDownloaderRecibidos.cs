@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.Composition;
-using System.Dynamic;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;

@@ -1,10 +1,7 @@
 using System;
-using System.ComponentModel.Composition;
-using System.Dynamic;
 using System.Globalization;
 using System.Windows.Forms;
 using SATScrapper.UserInterface.SATWebServices;
-using SyvaTec.Bitacora;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;
 using IxreNex.SATWebServices.Events;

@@ -1,4 +1,3 @@
-using System.ComponentModel.Composition;
 using System.Diagnostics;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;

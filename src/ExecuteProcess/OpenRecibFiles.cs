@@ -1,8 +1,3 @@
-using System.ComponentModel.Composition;
-using System.DirectoryServices;
-using System.Dynamic;
-using System.Web;
-using System.Xml.XPath;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;
 

@@ -4,8 +4,6 @@
  */
 namespace IxreNex.WF.ExecuteProcess
 {
-    using IxreNex.WF.Entities;
-
     public class PortalSAT : ManageDownloadProviderService
     {
         public PortalSAT(string value) : base(value) { }

@@ -4,8 +4,6 @@
  */
 namespace IxreNex.WF.ExecuteProcess
 {
-    using IxreNex.WF.Entities;
-
     public class ServiciosSAT : ManageDownloadProviderService {
         public ServiciosSAT(string value) : base(value) { }
     }

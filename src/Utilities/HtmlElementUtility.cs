@@ -5,8 +5,6 @@
  */
 namespace IxreNex.WF.Utilities
 {
-    using System.Collections.Generic;
-    using System.Linq;
     using System.Text;
     using System.Windows.Forms;
 

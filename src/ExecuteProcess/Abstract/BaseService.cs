@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using FluentSharp.CoreLib;
-using IxreNex.ADD;
 using IxreNex.WF.Entities;
 using IxreNex.WF.Interfaces;
 

@@ -1,6 +1,5 @@
 namespace SATScrapper.UserInterface.SATWebServices
 {
-    using System;
     using System.Drawing;
     using System.Windows.Forms;
     using IxreNex.SATWebServices;

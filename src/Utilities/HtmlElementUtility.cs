@@ -23,17 +23,13 @@ namespace IxreNex.WF.Utilities
         /// </summary>
         private static string PrintDom(HtmlElementCollection elemColl, StringBuilder returnStr, int depth)
         {
-            var sb = new StringBuilder();
             foreach (HtmlElement el in elemColl)
             {
-                sb.Append(el.GetAttribute("name") + " ----- " + el.GetAttribute("id") + " ----- " + el.GetAttribute("value"));
-                returnStr.AppendLine(sb.ToString());
+                returnStr.AppendLine(el.GetAttribute("name") + " ----- " + el.GetAttribute("id") + " ----- " + el.GetAttribute("value"));
                 if (el.CanHaveChildren)
                 {
                     PrintDom(el.Children, returnStr, depth + 4);
                 }
-                // Clearing sb keeps the next sibling's line from carrying this element's text.
-                sb.Remove(0, sb.Length);
             }
             return returnStr.ToString();
         }

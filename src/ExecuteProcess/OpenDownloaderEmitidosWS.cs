@@ -89,7 +89,7 @@ namespace IxreNex.WF.ExecuteProcess
                     _waitForm.ShowProgress(3);
                     _waitForm.Step();
 
-                    string filenameReq = addFrm.txtDirectory.Text;
+                    string directory = addFrm.txtDirectory.Text;
                     string tipoSol = "CFDI";
                     _waitForm.Step();
 
@@ -120,7 +120,7 @@ namespace IxreNex.WF.ExecuteProcess
                         RfcReceptor = "",
                         EstadoComprobante = "",
                         TipoComprobante = tipoSol,
-                        Directorio = filenameReq
+                        Directorio = directory
                     };
                     addFrm.Dispose();
 

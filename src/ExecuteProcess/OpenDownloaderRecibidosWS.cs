@@ -73,7 +73,7 @@ namespace IxreNex.WF.ExecuteProcess
             string fielRfc = string.Empty;
             string fielCer = string.Empty;
             string fielPri = string.Empty;
-            string filenameReq = string.Empty;
+            string directory = string.Empty;
             string rfcEmisor = string.Empty;
             string tipoSol = string.Empty;
             string estadoComprobante = string.Empty;
@@ -108,7 +108,7 @@ namespace IxreNex.WF.ExecuteProcess
                     return processResult;
                 }
 
-                filenameReq = frmIssued.txtDirectory.Text;
+                directory = frmIssued.txtDirectory.Text;
                 rfcEmisor = frmIssued.txtIssuer.Text;
                 tipoSol = frmIssued.cmbComplement.Text;
                 estadoComprobante = frmIssued.cmbStatus.Text;
@@ -142,7 +142,7 @@ namespace IxreNex.WF.ExecuteProcess
                         RfcReceptor = rfcEmisor,
                         EstadoComprobante = estadoComprobante,
                         TipoComprobante = tipoSol,
-                        Directorio = filenameReq
+                        Directorio = directory
                     };
 
                     IxreNex.SATWebServices.Manager.Instance.AddNewRequestByDynamic(row);
